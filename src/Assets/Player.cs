@@ -39,31 +39,42 @@ public class Player : NetworkBehaviour
     public GameManager GameManager;
     [SyncVar]
     public string Uname;
+    public string NetworkUname { get { return Uname; } set { Uname = value; } }
     [SyncVar]
     public int handcount;
+    public int Networkhandcount { get { return handcount; } set { handcount = value; } }
     public GameObject deck;
     public bool playing;
     [SyncVar]
     public GameObject one;
+    public GameObject Networkone { get { return one; } set { one = value; } }
     [SyncVar]
     public GameObject two;
+    public GameObject Networktwo { get { return two; } set { two = value; } }
     [SyncVar]
     public GameObject three;
+    public GameObject Networkthree { get { return three; } set { three = value; } }
     [SyncVar]
     public GameObject four;
+    public GameObject Networkfour { get { return four; } set { four = value; } }
     [SyncVar]
     public int players = 2;
+    public int Networkplayers { get { return players; } set { players = value; } }
     [SyncVar]
     public string turn;
+    public string Networkturn { get { return turn; } set { turn = value; } }
     [SyncVar]
     public string next;
+    public string Networknext { get { return next; } set { next = value; } }
     [SyncVar]
     public string last;
+    public string Networklast { get { return last; } set { last = value; } }
     public GameObject rotate;
     private bool candraw = true;
     public GameObject pile;
     [SyncVar]
     public string im;
+    public string Networkim { get { return im; } set { im = value; } }
     public GameObject PlayerName;
     public GameObject CardDisplay;
     void Start()

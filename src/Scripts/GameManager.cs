@@ -9,22 +9,30 @@ public class GameManager : NetworkBehaviour
     [SyncVar]
     //Player List 
     public GameObject one;
+    public GameObject Networkone { get { return one; } set { one = value; } }
     [SyncVar]
     public GameObject two;
+    public GameObject Networktwo { get { return two; } set { two = value; } }
     [SyncVar]
     public GameObject three;
+    public GameObject Networkthree { get { return three; } set { three = value; } }
     [SyncVar]
     public GameObject four;
+    public GameObject Networkfour { get { return four; } set { four = value; } }
     [SyncVar]
     public int players = 2;
+    public int Networkplayers { get { return players; } set { players = value; } }
 
     //Turn Tracker
     [SyncVar]
     public string turn;
+    public string Networkturn { get { return turn; } set { turn = value; } }
     [SyncVar]
     public string next;
+    public string Networknext { get { return next; } set { next = value; } }
     [SyncVar]
     public string last;
+    public string Networklast { get { return last; } set { last = value; } }
 
     //Public Objects
     public GameObject rotate;
@@ -38,8 +46,10 @@ public class GameManager : NetworkBehaviour
     public bool reversed;
     [SyncVar]
     public string currentcolor;
+    public string Networkcurrentcolor { get { return currentcolor; } set { currentcolor = value; } }
     [SyncVar]
     public int Combo;
+    public int NetworkCombo { get { return Combo; } set { Combo = value; } }
 
     //UI Objects
     public GameObject ColorPicker;

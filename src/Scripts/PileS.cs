@@ -7,6 +7,7 @@ public class PileS : NetworkBehaviour
 
     public GameObject[] cards = new GameObject[100];
     [SyncVar]public int pos;
+    public int Networkpos { get { return pos; } set { pos = value; } }
 
     public GameObject currentcard;
 
