@@ -517,7 +517,7 @@ public class Player : NetworkBehaviour
         }
 
         pile.GetComponent<PileS>().Networkpos = pile.GetComponent<PileS>().pos + 1;
-        GameManager.Networkcurrentcolor = pile.GetComponent<PileS>().currentcard.GetComponent<Highlight>().suit;
+        GameManager.Networkcurrentcolor = card.GetComponent<Highlight>().suit;
 
     }
 

@@ -20,7 +20,7 @@ public class GameManager : NetworkBehaviour
     public GameObject four;
     public GameObject Networkfour { get { return four; } set { four = value; } }
     [SyncVar]
-    public int players = 2;
+    public int players = 0;
     public int Networkplayers { get { return players; } set { players = value; } }
 
     //Turn Tracker
@@ -293,11 +293,11 @@ public class GameManager : NetworkBehaviour
 
     public void drawCombo()
     {
-        Combo = 0;
         PlusfourE.SetActive(false);
         PlustwoE.SetActive(false);
         ColorPicker.SetActive(false);
         tempOwner.GetComponent<Player>().draw(Combo);
+        Combo = 0;
     }
 
     //Inside ColorPicker Colors are set
