@@ -77,4 +77,26 @@ public class DrawTests
         Assert.Equal("3", three.CardDisplay.GetComponent<TextMesh>().text);
         Assert.Equal(0, table.manager.Combo);
     }
+
+    [Fact]
+    public void AWildDrawFourLeadsThroughThePromptAndTheColourPickerToEight()
+    {
+        Table table = Cards.Seated(2, "Green_5");
+        Player one = table.Seat("one");
+        Player three = table.Seat("three");
+        GameObject wild = Cards.Give(one, "Wild_Draw");
+        Cards.Give(three, "Wild_Draw");
+        FrameLoop.Settle();
+        table.Click(one, wild);
+        table.Press(one, "Blue");
+        Assert.True(table.manager.PlusfourE.activeSelf);
+        Assert.Equal(4, table.manager.Combo);
+
+        Assert.True(table.Press(three, "Extend"));
+        Assert.True(table.manager.ColorPicker.activeSelf);
+        Assert.True(table.Press(three, "Green"));
+        FrameLoop.Settle();
+        Assert.Equal(8, one.cards.Count);
+        Assert.Equal("Green", table.manager.currentcolor);
+    }
 }

@@ -318,10 +318,10 @@ public class GameManager : NetworkBehaviour
             drawFour = true;
         }
 
-        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Yellow", drawFour,Combo);
         //Remove card from player
         tempOwner.GetComponent<Player>().cards.Remove(tempCard);
         Destroy(tempCard);
+        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Yellow", drawFour,Combo);
     }
 
     public void PickRed()
@@ -341,10 +341,9 @@ public class GameManager : NetworkBehaviour
             drawFour = true;
         }
 
-        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Red", drawFour,Combo);
-
         tempOwner.GetComponent<Player>().cards.Remove(tempCard);
         Destroy(tempCard);
+        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Red", drawFour,Combo);
     }
 
     public void PickBlue()
@@ -364,10 +363,9 @@ public class GameManager : NetworkBehaviour
             drawFour = true;
         }
 
-        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Blue", drawFour,Combo);
-
         tempOwner.GetComponent<Player>().cards.Remove(tempCard);
         Destroy(tempCard);
+        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Blue", drawFour,Combo);
     }
 
     public void PickGreen()
@@ -387,10 +385,9 @@ public class GameManager : NetworkBehaviour
             drawFour = true;
         }
 
-        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Green", drawFour,Combo);
-
         tempOwner.GetComponent<Player>().cards.Remove(tempCard);
         Destroy(tempCard);
+        PlayerManager.CmdAddWildToPile(noClone, tempOwner.GetComponent<Player>().im, "Green", drawFour,Combo);
     }
 
     public void NextTurn()
