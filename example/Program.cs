@@ -6,8 +6,13 @@ using UnityEngine;
 
 public static class Program
 {
-    public static void Main()
+    // An optional seed makes the deal repeat.
+    public static void Main(string[] args)
     {
+        if (args.Length > 0)
+        {
+            Random.InitState(int.Parse(args[0]));
+        }
         Play(System.Console.In, System.Console.Out);
     }
 

@@ -188,15 +188,7 @@ public class Table
     public string Show()
     {
         StringBuilder text = new StringBuilder();
-        text.Append("players " + manager.players + ":");
-        foreach (GameObject seat in new GameObject[] { manager.one, manager.two, manager.three, manager.four })
-        {
-            if (seat)
-            {
-                text.Append(" " + seat.GetComponent<Player>().im);
-            }
-        }
-        text.AppendLine();
+        text.AppendLine("players " + manager.players);
         text.AppendLine("turn " + manager.turn + ", next " + manager.next + ", last " + manager.last + ", reversed " + manager.reversed + ", colour " + manager.currentcolor + ", combo " + manager.Combo);
         string panel = "none";
         foreach (GameObject obj in new GameObject[] { manager.ColorPicker, manager.PlusfourE, manager.PlustwoE })
@@ -213,8 +205,13 @@ public class Table
             text.Append(", top " + Card(top) + " (" + top.GetComponent<Highlight>().suit + ")");
         }
         text.AppendLine(", panel " + panel);
-        foreach (Player seat in seats)
+        foreach (GameObject obj in new GameObject[] { manager.one, manager.two, manager.three, manager.four })
         {
+            if (!obj)
+            {
+                continue;
+            }
+            Player seat = obj.GetComponent<Player>();
             Color marker = seat.transform.GetChild(1).GetChild(0).GetComponent<Renderer>().material.color;
             text.Append(seat.im + " " + seat.PlayerName.GetComponent<TextMesh>().text + ", count " + seat.CardDisplay.GetComponent<TextMesh>().text + ", marker " + Name(marker) + ":");
             for (int i = 0; i < seat.cards.Count; i++)

@@ -45,9 +45,11 @@ public class SeatTests
         Program.Play(new StringReader("join\njoin\nshow\nkey three P\njoin\n"), output);
 
         string text = output.ToString();
-        Assert.Contains("players 2: one three\n", text);
+        string stop = text.Substring(text.IndexOf("the host stops"));
+        Assert.Contains("players 2\n", text);
         Assert.DoesNotContain("Player2", text);
-        Assert.Contains("the host stops\nplayers 0:\n", text);
+        Assert.StartsWith("the host stops\nplayers 0\n", stop);
+        Assert.DoesNotContain("Player", stop);
     }
 
     [Fact]

@@ -55,6 +55,11 @@ namespace UnityEngine
     {
         static System.Random random = new System.Random();
 
+        public static void InitState(int seed)
+        {
+            random = new System.Random(seed);
+        }
+
         public static int Range(int min, int max)
         {
             return random.Next(min, max);
