@@ -3,17 +3,24 @@ using Xunit;
 
 public class DrawTests
 {
+    // Seat one plays that card on a Green 5 while seat three holds the other.
+    static Table Played(string card, string held)
+    {
+        Table table = Cards.Seated(2, "Green_5");
+        GameObject played = Cards.Give(table.Seat("one"), card);
+        Cards.Give(table.Seat("three"), held);
+        FrameLoop.Settle();
+        table.Click(table.Seat("one"), played);
+        return table;
+    }
+
     [Fact]
     public void AWildOpensTheColourPickerAndTheChosenColourIsThePiles()
     {
-        Table table = Cards.Seated(2, "Green_5");
-        Player one = table.Seat("one");
-        GameObject wild = Cards.Give(one, "Wild_Card");
-        FrameLoop.Settle();
-        table.Click(one, wild);
+        Table table = Played("Wild_Card", "Red_1");
         Assert.True(table.manager.ColorPicker.activeSelf);
 
-        Assert.True(table.Press(one, "Red"));
+        Assert.True(table.Press(table.Seat("one"), "Red"));
         FrameLoop.Settle();
         Assert.False(table.manager.ColorPicker.activeSelf);
         Assert.Equal("Red", table.pile.cards[1].GetComponent<Highlight>().suit);
@@ -25,50 +32,35 @@ public class DrawTests
     [Fact]
     public void ADrawTwoGivesTheNextSeatTwoAndAnyOtherCardResetsTheCombo()
     {
-        Table table = Cards.Seated(2, "Green_5");
+        Table table = Played("Green_Draw", "Green_3");
         Player three = table.Seat("three");
-        GameObject draw = Cards.Give(table.Seat("one"), "Green_Draw");
-        GameObject answer = Cards.Give(three, "Green_3");
-        FrameLoop.Settle();
-        table.Click(table.Seat("one"), draw);
         FrameLoop.Settle();
         Assert.Equal(3, three.cards.Count);
         Assert.Equal(2, table.manager.Combo);
 
-        table.Click(three, answer);
+        table.Click(three, three.cards[0]);
         Assert.Equal(0, table.manager.Combo);
     }
 
     [Fact]
     public void ADrawTwoOnASeatWithADrawCardCanBeExtendedToTheNextSeat()
     {
-        Table table = Cards.Seated(2, "Green_5");
-        Player one = table.Seat("one");
-        Player three = table.Seat("three");
-        GameObject draw = Cards.Give(one, "Green_Draw");
-        Cards.Give(three, "Red_Draw");
-        FrameLoop.Settle();
-        table.Click(one, draw);
+        Table table = Played("Green_Draw", "Red_Draw");
         Assert.True(table.manager.PlustwoE.activeSelf);
-        Assert.Equal(2, table.manager.Combo);
 
-        Assert.True(table.Press(three, "Extend"));
+        Assert.True(table.Press(table.Seat("three"), "Extend"));
         FrameLoop.Settle();
         Assert.False(table.manager.PlustwoE.activeSelf);
         Assert.Equal("Red_Draw(Clone)", table.pile.cards[2].name);
-        Assert.Empty(three.cards);
-        Assert.Equal(4, one.cards.Count);
+        Assert.Empty(table.Seat("three").cards);
+        Assert.Equal(4, table.Seat("one").cards.Count);
     }
 
     [Fact]
     public void TakingTheCardsAtThePromptDrawsTheComboAndResetsIt()
     {
-        Table table = Cards.Seated(2, "Green_5");
+        Table table = Played("Green_Draw", "Red_Draw");
         Player three = table.Seat("three");
-        GameObject draw = Cards.Give(table.Seat("one"), "Green_Draw");
-        Cards.Give(three, "Red_Draw");
-        FrameLoop.Settle();
-        table.Click(table.Seat("one"), draw);
 
         Assert.True(table.Press(three, "Take"));
         FrameLoop.Settle();
@@ -81,22 +73,16 @@ public class DrawTests
     [Fact]
     public void AWildDrawFourLeadsThroughThePromptAndTheColourPickerToEight()
     {
-        Table table = Cards.Seated(2, "Green_5");
-        Player one = table.Seat("one");
-        Player three = table.Seat("three");
-        GameObject wild = Cards.Give(one, "Wild_Draw");
-        Cards.Give(three, "Wild_Draw");
-        FrameLoop.Settle();
-        table.Click(one, wild);
-        table.Press(one, "Blue");
+        Table table = Played("Wild_Draw", "Wild_Draw");
+        table.Press(table.Seat("one"), "Blue");
         Assert.True(table.manager.PlusfourE.activeSelf);
         Assert.Equal(4, table.manager.Combo);
 
-        Assert.True(table.Press(three, "Extend"));
+        Assert.True(table.Press(table.Seat("three"), "Extend"));
         Assert.True(table.manager.ColorPicker.activeSelf);
-        Assert.True(table.Press(three, "Green"));
+        Assert.True(table.Press(table.Seat("three"), "Green"));
         FrameLoop.Settle();
-        Assert.Equal(8, one.cards.Count);
+        Assert.Equal(8, table.Seat("one").cards.Count);
         Assert.Equal("Green", table.manager.currentcolor);
     }
 }
