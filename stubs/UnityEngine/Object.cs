@@ -102,8 +102,14 @@ namespace UnityEngine
 
         public T GetComponent<T>() where T : Component
         {
-            T[] found = GetComponents<T>();
-            return found.Length > 0 ? found[0] : null;
+            foreach (Component component in components)
+            {
+                if (component is T)
+                {
+                    return (T)component;
+                }
+            }
+            return null;
         }
 
         public T[] GetComponents<T>() where T : Component
