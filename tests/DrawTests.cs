@@ -30,16 +30,20 @@ public class DrawTests
     }
 
     [Fact]
-    public void ADrawTwoGivesTheNextSeatTwoAndAnyOtherCardResetsTheCombo()
+    public void ADrawTwoMakesASeatWithoutADrawTwoDrawTwoLaidOutAndEndsTheCombo()
     {
-        Table table = Played("Green_Draw", "Green_3");
+        Table table = Played("Green_Draw", "Wild_Draw");
         Player three = table.Seat("three");
         FrameLoop.Settle();
+        Assert.False(table.manager.PlustwoE.activeSelf);
         Assert.Equal(3, three.cards.Count);
-        Assert.Equal(2, table.manager.Combo);
+        Assert.Equal(new Vector3(270, 0, 0), three.cards[2].transform.eulerAngles);
 
-        table.Click(three, three.cards[0]);
-        Assert.Equal(0, table.manager.Combo);
+        GameObject answer = Cards.Give(three, "Green_Draw");
+        FrameLoop.Settle();
+        table.Click(three, answer);
+        FrameLoop.Settle();
+        Assert.Equal(2, table.Seat("one").cards.Count);
     }
 
     [Fact]
@@ -84,5 +88,6 @@ public class DrawTests
         FrameLoop.Settle();
         Assert.Equal(8, table.Seat("one").cards.Count);
         Assert.Equal("Green", table.manager.currentcolor);
+        Assert.Equal(0, table.manager.Combo);
     }
 }

@@ -18,7 +18,7 @@ public class PlayTests
         Assert.Null(GameObject.Find("StartButton"));
         Assert.True(table.manager.gamestarted);
         Assert.Equal("one", table.manager.turn);
-        int[] dealt = { 30, 30, 7, 7 };
+        int[] dealt = { 7, 7, 7, 7 };
         for (int i = 0; i < 4; i++)
         {
             Player seat = table.seats[i];

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -53,7 +54,7 @@ public class SeatTests
     }
 
     [Fact]
-    public void DeckDealsWithTheSeatsAnimationAndCountsIt()
+    public void DeckDealsEveryNumberWithTheSeatsAnimationAndCountsIt()
     {
         Table table = new Table();
         Player one = table.Join();
@@ -67,6 +68,15 @@ public class SeatTests
         Assert.Equal("ToThree", card.GetComponent<Animator>().state);
         Assert.Same(three.transform, card.transform.parent);
         Assert.Equal(1, three.handcount);
+
+        Random.InitState(1);
+        List<string> numbs = new List<string>();
+        for (int i = 0; i < 200; i++)
+        {
+            numbs.Add(deck.GenerateCard(one.gameObject).GetComponent<Highlight>().numb);
+        }
+        Assert.Contains("_0", numbs);
+        Assert.Contains("_Skip", numbs);
     }
 
     [Fact]

@@ -352,7 +352,7 @@ public class Player : NetworkBehaviour
             CardDisplay.GetComponent<TextMesh>().text = ((handcount - t + i) + 1).ToString();
             cards.Add(GenerateCard(gameObject));
 
-            StartCoroutine(orderwaiter(i));
+            StartCoroutine(orderwaiter(cards.Count - 1));
         }
 
     }
@@ -436,8 +436,8 @@ public class Player : NetworkBehaviour
     public void RpcStartGame()
     {
         GameObject.Find("StartButton").active = false;
-        Networkone.GetComponent<Player>().draw(30);
-        Networkthree.GetComponent<Player>().draw(30);
+        Networkone.GetComponent<Player>().draw(7);
+        Networkthree.GetComponent<Player>().draw(7);
 
         Networkturn = "one";
         Networklast = "three";
@@ -699,6 +699,7 @@ public class Player : NetworkBehaviour
             if (!flag)
             {
                 draw(combo);
+                GameManager.NetworkCombo = 0;
             }
         }
     }
@@ -710,7 +711,7 @@ public class Player : NetworkBehaviour
             bool flag = false;
             foreach (GameObject card in cards)
             {
-                if (card.GetComponent<Highlight>().numb == numb._Draw.ToString())
+                if (card.GetComponent<Highlight>().suit != suit.Wild.ToString() && card.GetComponent<Highlight>().numb == numb._Draw.ToString())
                 {
                     GameManager.ExtendTwoPromt(card, gameObject, combo);
                     flag = true;
@@ -720,6 +721,7 @@ public class Player : NetworkBehaviour
             if (!flag)
             {
                 draw(combo);
+                GameManager.NetworkCombo = 0;
             }
         }
     }

@@ -33,22 +33,22 @@ public class Deck : MonoBehaviour
         if (colorchance >= 1 && colorchance <= 12)
         {
             temp = suit.Green.ToString();
-            numbtemp = ((numb)Random.Range(1, 12)).ToString();
+            numbtemp = ((numb)Random.Range(0, 13)).ToString();
         }
         else if (colorchance >= 13 && colorchance <= 24)
         {
             temp = suit.Red.ToString();
-            numbtemp = ((numb)Random.Range(1, 12)).ToString();
+            numbtemp = ((numb)Random.Range(0, 13)).ToString();
         }
         else if (colorchance >= 25 && colorchance <= 36)
         {
             temp = suit.Yellow.ToString();
-            numbtemp = ((numb)Random.Range(1, 12)).ToString();
+            numbtemp = ((numb)Random.Range(0, 13)).ToString();
         }
         else
         {
             temp = suit.Blue.ToString();
-            numbtemp = ((numb)Random.Range(1, 12)).ToString();
+            numbtemp = ((numb)Random.Range(0, 13)).ToString();
         }
         GameObject g = (GameObject)Instantiate(Resources.Load("ONU/" + temp + numbtemp, typeof(GameObject)), palyer.transform);
         g.transform.position = transform.position;
