@@ -37,7 +37,7 @@ public class Table
 
         GameObject plane = new GameObject("Plane");
         plane.AddComponent<Renderer>();
-        RotAtE arrow = plane.AddComponent<RotAtE>();
+        Rotate arrow = plane.AddComponent<Rotate>();
         arrow.direction = plane.AddComponent<Animator>();
         arrow.clock = new Material();
         arrow.clock.name = "clock";

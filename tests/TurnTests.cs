@@ -50,7 +50,7 @@ public class TurnTests
         Table table = Cards.Seated(3, "Green_5");
         Player one = table.Seat("one");
         GameObject plane = table.manager.rotate;
-        RotAtE arrow = plane.GetComponent<RotAtE>();
+        Rotate arrow = plane.GetComponent<Rotate>();
 
         one.RpcAddToPile(Cards.Make("Green_Skip", null), one.gameObject, false, false, 0, "None");
         Assert.Equal("three", table.manager.turn);

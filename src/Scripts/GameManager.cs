@@ -246,10 +246,10 @@ public class GameManager : NetworkBehaviour
         Destroy(card);
     }
 
-    //Rotates the objects with script RotAtE
+    //Rotates the objects with script Rotate
     public void Reverse()
     {
-        rotate.GetComponent<RotAtE>().changeDirection();
+        rotate.GetComponent<Rotate>().changeDirection();
         reversed = !reversed;
     }
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class RotAtE : MonoBehaviour
+public class Rotate : MonoBehaviour
 {
     public Animator direction;
 
