@@ -75,9 +75,7 @@ public class Deck : MonoBehaviour
             g.GetComponent<Animator>().Play("ToFour");
         }
 
-        var player = palyer.GetComponent<Player>();
-        
-        player.handcount = (player.handcount + 1);
+        palyer.GetComponent<Player>().handcount++;
 
         return g;
     }

@@ -344,12 +344,12 @@ public class Player : NetworkBehaviour
         }
     }
 
-    IEnumerator drawwaiter(double t)
+    IEnumerator drawwaiter(int t)
     {
         for (int i = 0; i < t; i++)
         {
             yield return new WaitForSeconds(0.2f);
-            CardDisplay.GetComponent<TextMesh>().text = ((handcount - t + i) + 1).ToString();
+            CardDisplay.GetComponent<TextMesh>().text = (handcount - t + i + 1).ToString();
             cards.Add(GenerateCard(gameObject));
 
             StartCoroutine(orderwaiter(cards.Count - 1));
@@ -363,12 +363,12 @@ public class Player : NetworkBehaviour
         order(i);
     }
 
-    IEnumerator Pdrawwaiter(double t)
+    IEnumerator Pdrawwaiter(int t)
     {
         for (int i = 0; i < t; i++)
         {
             yield return new WaitForSeconds(0.2f);
-            CardDisplay.GetComponent<TextMesh>().text = ((handcount - t + i) + 1).ToString();
+            CardDisplay.GetComponent<TextMesh>().text = (handcount - t + i + 1).ToString();
             cards.Add(GenerateCard(gameObject));
 
             StartCoroutine(Porderwaiter(i));
