@@ -25,7 +25,7 @@ public class Deck : MonoBehaviour
 
     }
 
-    public GameObject GenerateCard(GameObject palyer)
+    public GameObject GenerateCard(GameObject player)
     {
         string temp;
         int colorchance = Random.Range(1, 50);
@@ -50,7 +50,7 @@ public class Deck : MonoBehaviour
             temp = suit.Blue.ToString();
             numbtemp = ((numb)Random.Range(0, 13)).ToString();
         }
-        GameObject g = (GameObject)Instantiate(Resources.Load("ONU/" + temp + numbtemp, typeof(GameObject)), palyer.transform);
+        GameObject g = (GameObject)Instantiate(Resources.Load("ONU/" + temp + numbtemp, typeof(GameObject)), player.transform);
         g.transform.position = transform.position;
 
         
@@ -58,24 +58,24 @@ public class Deck : MonoBehaviour
 
 
 
-        if(palyer == one)
+        if(player == one)
         {
             g.GetComponent<Animator>().Play("ToOne");
         }
-        else if(palyer == two)
+        else if(player == two)
         {
             g.GetComponent<Animator>().Play("ToTwo");
         }
-        else if (palyer == three)
+        else if (player == three)
         {
             g.GetComponent<Animator>().Play("ToThree");
         }
-        else if (palyer == four)
+        else if (player == four)
         {
             g.GetComponent<Animator>().Play("ToFour");
         }
 
-        palyer.GetComponent<Player>().handcount++;
+        player.GetComponent<Player>().handcount++;
 
         return g;
     }

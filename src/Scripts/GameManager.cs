@@ -270,7 +270,7 @@ public class GameManager : NetworkBehaviour
         
     }
 
-    public void ExtendTwoPromt(GameObject card, GameObject owner, int combo)
+    public void ExtendTwoPrompt(GameObject card, GameObject owner, int combo)
     {
         PlustwoE.SetActive(true);
         tempCard = card;

@@ -380,7 +380,7 @@ public class Player : NetworkBehaviour
         orderall();
     }
 
-    public GameObject GenerateCard(GameObject palyer)
+    public GameObject GenerateCard(GameObject player)
     {
         string tipe;
         string numbb;
@@ -412,11 +412,11 @@ public class Player : NetworkBehaviour
             numbb = ((wild)Random.Range(0, 2)).ToString();
         }
 
-        GameObject current = Instantiate(Resources.Load("ONU/" + tipe + numbb, typeof(GameObject)), palyer.transform.Find("Hand")) as GameObject;
+        GameObject current = Instantiate(Resources.Load("ONU/" + tipe + numbb, typeof(GameObject)), player.transform.Find("Hand")) as GameObject;
         current.transform.position = deck.transform.position;
         current.GetComponent<Animator>().Play("ToOne");
 
-        current.GetComponent<Highlight>().owner = palyer;
+        current.GetComponent<Highlight>().owner = player;
         return current;
     }
 
@@ -533,32 +533,32 @@ public class Player : NetworkBehaviour
         }
         curr.GetComponent<Highlight>().suit = colo;
         NetworkServer.Spawn(curr, connectionToClient);
-        GameObject im2 = Networkone;
+        GameObject owner = Networkone;
         switch(im)
         {
             case "one":
                 {
-                    im2 = Networkone;
+                    owner = Networkone;
                 }
                 break;
 
             case "two":
                 {
-                    im2 = Networktwo;
+                    owner = Networktwo;
                 }
                 break;
             case "three":
                 {
-                    im2 = Networkthree;
+                    owner = Networkthree;
                 }
                 break;
             case "four":
                 {
-                    im2 = Networkfour;
+                    owner = Networkfour;
                 }
                 break;
         }
-        RpcAddToPile(curr, im2, draw, false, x, colo);
+        RpcAddToPile(curr, owner, draw, false, x, colo);
     }
 
     [Command]
@@ -567,28 +567,28 @@ public class Player : NetworkBehaviour
         Debug.Log(card);
         GameObject curr = Instantiate(Resources.Load("ONU/" + card, typeof(GameObject)), pile.transform) as GameObject;
         NetworkServer.Spawn(curr, connectionToClient);
-        GameObject im2 = Networkone;
+        GameObject owner = Networkone;
         switch (im)
         {
             case "one":
                 {
-                    im2 = Networkone;
+                    owner = Networkone;
                 }
                 break;
 
             case "two":
                 {
-                    im2 = Networktwo;
+                    owner = Networktwo;
                 }
                 break;
             case "three":
                 {
-                    im2 = Networkthree;
+                    owner = Networkthree;
                 }
                 break;
             case "four":
                 {
-                    im2 = Networkfour;
+                    owner = Networkfour;
                 }
                 break;
         }
@@ -597,7 +597,7 @@ public class Player : NetworkBehaviour
         {
             i += 2;
         }
-        RpcAddToPile(curr, im2, false, draw, i, "None");
+        RpcAddToPile(curr, owner, false, draw, i, "None");
     }
 
     [ClientRpc]
@@ -713,7 +713,7 @@ public class Player : NetworkBehaviour
             {
                 if (card.GetComponent<Highlight>().suit != suit.Wild.ToString() && card.GetComponent<Highlight>().numb == numb._Draw.ToString())
                 {
-                    GameManager.ExtendTwoPromt(card, gameObject, combo);
+                    GameManager.ExtendTwoPrompt(card, gameObject, combo);
                     flag = true;
                     break;
                 }
